@@ -42,7 +42,7 @@ public static class Program
         return true;
     }
 
-    /// <summary>What the screen shows: each active Text, the unfilled images, the active buttons.</summary>
+    /// <summary>What the screen shows: each active Text (but buttons' labels), unfilled images, active buttons.</summary>
     public static string Screen()
     {
         var screen = new StringBuilder("== " + SceneManager.GetActiveScene().name + " ==\n");
@@ -51,7 +51,8 @@ public static class Program
         {
             Text text = go.GetComponent<Text>();
             Image image = go.GetComponent<Image>();
-            if (text != null && text.enabled && text.text != "")
+            bool buttonLabel = go.transform.parent != null && go.transform.parent.GetComponent<Button>() != null;
+            if (text != null && text.enabled && text.text != "" && !buttonLabel)
                 screen.Append("  " + go.name + ": " + text.text.Replace("\n", " ") + "\n");
             if (image != null && image.enabled && image.fillAmount < 1)
                 screen.Append("  " + go.name + ": " + Mathf.FloorToInt(image.fillAmount * 100) + "% filled\n");

@@ -201,6 +201,19 @@ public class GameStateManager : MonoBehaviour
         InitializeSettings();
         InitializationAdButton();
         isSkippedCutScene = false;
+        LeveFailWaitRadial.Radial += LevelFailWaitOver;
+    }
+
+    private void OnDisable()
+    {
+        LeveFailWaitRadial.Radial -= LevelFailWaitOver;
+    }
+
+    // The fail screen's wait ring has emptied: its final part (retry, levels, menu) replaces it.
+    private void LevelFailWaitOver()
+    {
+        levelFailWait.SetActive(false);
+        levelFailFinal.SetActive(true);
     }
 
     public void Start()
@@ -252,9 +265,7 @@ public class GameStateManager : MonoBehaviour
         {
             objectiveTextTyperwithOutCutScene.StartTexting(
                 gameData.levelObjectives_StoryTwo[PlayerPrefsManager.GetCurrentLevelOfStoryTwo()-1]);
-            // The map 2 branch reads its hint from the story-one hint array, indexed by the
-            // story-two level.
-            hintText.text = gameData.levelHints_StoryOne[PlayerPrefsManager.GetCurrentLevelOfStoryTwo()-1];
+            hintText.text = gameData.levelHints_StoryTwo[PlayerPrefsManager.GetCurrentLevelOfStoryTwo()-1];
             levelCash = gameData.levelCash_StoryTwo[PlayerPrefsManager.GetCurrentLevelOfStoryTwo()-1];
         }
 
@@ -303,7 +314,7 @@ public class GameStateManager : MonoBehaviour
         {
             objectiveTextTyperwithOutCutScene.StartTexting(
                 gameData.levelObjectives_StoryTwo[PlayerPrefsManager.GetCurrentLevelOfStoryTwo()-1]);
-            hintText.text = gameData.levelHints_StoryOne[PlayerPrefsManager.GetCurrentLevelOfStoryTwo()-1];
+            hintText.text = gameData.levelHints_StoryTwo[PlayerPrefsManager.GetCurrentLevelOfStoryTwo()-1];
             levelCash = gameData.levelCash_StoryTwo[PlayerPrefsManager.GetCurrentLevelOfStoryTwo()-1];
         }
 
@@ -362,6 +373,12 @@ public class GameStateManager : MonoBehaviour
                 AdsManager.instance.doubleReward = false;
                 GoogleRewardDouble();
             }
+            //Skip Level
+            if (AdsManager.instance.reSpawnPlayer)
+            {
+                AdsManager.instance.reSpawnPlayer = false;
+                GoogleRewardSkipLevel();
+            }
         }
     }
 
@@ -370,13 +387,11 @@ public class GameStateManager : MonoBehaviour
         timeCheck = false;
 
         isGameRunning = false;
-        // The energy cost is always read from the story-one cost table using the story-one level,
-        // whichever map is active. When energy has been purchased (flag 3), no energy is spent.
+        // The energy cost is read from the active map's cost table at its current level. When energy
+        // has been purchased (flag 3), no energy is spent.
         if (PlayerPrefsManager.GetEnergyPurchased() != 3)
         {
-            PlayerPrefsManager.SetEnergy(PlayerPrefsManager.GetEnergy() -
-                                         gameData.energyCostOfLevel_StoryOne[
-                                             PlayerPrefsManager.GetCurrentLevelOfStoryOne()-1]);
+            PlayerPrefsManager.SetEnergy(PlayerPrefsManager.GetEnergy() - CurrentLevelEnergyCost());
         }
 
         if (PlayerPrefsManager.GetAdsPurchased() != 3)
@@ -417,6 +432,15 @@ public class GameStateManager : MonoBehaviour
         timesUpText.gameObject.SetActive(false);
     }
 
+    private int CurrentLevelEnergyCost()
+    {
+        if (PlayerPrefsManager.GetMap() == 2)
+        {
+            return gameData.energyCostOfLevel_StoryTwo[PlayerPrefsManager.GetCurrentLevelOfStoryTwo()-1];
+        }
+        return gameData.energyCostOfLevel_StoryOne[PlayerPrefsManager.GetCurrentLevelOfStoryOne()-1];
+    }
+
     public void LevelFailed(float time)
     {
         timeCheck = false;
@@ -448,9 +472,7 @@ public class GameStateManager : MonoBehaviour
         isGameRunning = false;
         if (PlayerPrefsManager.GetEnergyPurchased() != 3)
         {
-            PlayerPrefsManager.SetEnergy(PlayerPrefsManager.GetEnergy() -
-                                         gameData.energyCostOfLevel_StoryOne[
-                                             PlayerPrefsManager.GetCurrentLevelOfStoryOne()-1]);
+            PlayerPrefsManager.SetEnergy(PlayerPrefsManager.GetEnergy() - CurrentLevelEnergyCost());
         }
 
         if (PlayerPrefsManager.GetRateGame() != 3)
@@ -1114,10 +1136,31 @@ public class GameStateManager : MonoBehaviour
 
     public void SkipLevelWatchVideo()
     {
+        if (AdsManager.instance.rewardBasedVideo.IsLoaded())
+        {
+            AdsManager.instance.ShowAdmobRewardBasedVideo(2);
+        }
+        else
+        {
+            RewardedVideoFailed();
+        }
     }
 
+    // Tries Unity Ads first, then AdMob, and reports no video if neither is ready.
     public void DoubleRewardVideo()
     {
+        if (Advertisement.IsReady())
+        {
+            AdsManager.instance.ShowUnityRewardedVideoForDoubleReward();
+        }
+        else if (AdsManager.instance.rewardBasedVideo.IsLoaded())
+        {
+            AdsManager.instance.ShowAdmobRewardBasedVideo(3);
+        }
+        else
+        {
+            RewardedVideoFailed();
+        }
     }
 
     /// <summary>

@@ -357,7 +357,7 @@ public class LevelSelect : MonoBehaviour {
             {
                 infoDialoge.ShowInformation("Please wait for the energy to fill. You don't have enough energy.");
             }
-            else if ((energyCount - gameData.energyCostOfLevel_StoryOne[PlayerPrefsManager.GetCurrentLevelOfStoryOne()]) >= 0)
+            else if ((energyCount - gameData.energyCostOfLevel_StoryOne[PlayerPrefsManager.GetCurrentLevelOfStoryOne()-1]) >= 0)
             {
                 StartCoroutine(LoadTheLevel(storySceneName_One));
             }

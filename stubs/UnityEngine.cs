@@ -487,7 +487,8 @@ namespace UnityEngine
             catch (TargetInvocationException e)
             {
                 // As in the editor, a script's exception is logged and the frame goes on.
-                Error(e.InnerException.GetType().Name + ": " + e.InnerException.Message + "\n" + e.InnerException.StackTrace);
+                Exception inner = e.InnerException;
+                Error(inner.GetType().Name + ": " + inner.Message + " " + inner.StackTrace.Split('\n')[0].Trim());
             }
         }
 
