@@ -413,14 +413,21 @@ namespace UnityEngine
             return GameObject.Find(objectName) ?? SceneObjects().FirstOrDefault(go => go.name == objectName);
         }
 
-        /// <summary>A button's click: the method on the object's scripts, else GameObject.SetActive.</summary>
+        /// <summary>
+        /// A button's click: the method on the object's scripts, or GameObject.SetActive, or (as a toggle
+        /// or slider is set) a component's public field.
+        /// </summary>
         public static void Click(string objectName, string method, params string[] args)
         {
             GameObject go = Find(objectName);
+            FieldInfo field = null;
+            Component owner = go?.components.FirstOrDefault(c => (field = c.GetType().GetField(method)) != null);
             if (go == null)
                 Error("No object named '" + objectName + "'");
             else if (method == "SetActive" && args.Length == 1)
                 go.SetActive(bool.Parse(args[0]));
+            else if (owner != null && args.Length == 1)
+                field.SetValue(owner, System.Convert.ChangeType(args[0], field.FieldType, CultureInfo.InvariantCulture));
             else
                 Send(go, method, args);
         }
