@@ -9,7 +9,7 @@ using UnityEngine.UI;
 
 public static class Scenes
 {
-    public static GameData gameData;
+    static GameData gameData;
 
     /// <summary>Loads the game data asset, registers the scenes by build index and opens Splash.</summary>
     public static void Start()

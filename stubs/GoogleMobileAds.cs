@@ -2,7 +2,6 @@
 // with no servers. Load raises loaded; show raises opening (rewarded video: started, rewarded, closed;
 // interstitial: closed). fills lets a test make rewarded video loads fail.
 using System;
-using System.Collections.Generic;
 using UnityEngine;
 
 namespace GoogleMobileAds.Api
@@ -46,11 +45,8 @@ namespace GoogleMobileAds.Api
 
     public class AdRequest
     {
-        public readonly List<string> keywords = new List<string>();
-
         public class Builder
         {
-            readonly AdRequest request = new AdRequest();
 
             public Builder AddTestDevice(string deviceId)
             {
@@ -59,7 +55,6 @@ namespace GoogleMobileAds.Api
 
             public Builder AddKeyword(string keyword)
             {
-                request.keywords.Add(keyword);
                 return this;
             }
 
@@ -85,7 +80,7 @@ namespace GoogleMobileAds.Api
 
             public AdRequest Build()
             {
-                return request;
+                return new AdRequest();
             }
         }
     }

@@ -9,7 +9,6 @@ namespace UnityEngine.UI
     public class Image : Behaviour
     {
         float fill = 1;
-        public Sprite sprite;
 
         public float fillAmount
         {

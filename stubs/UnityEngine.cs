@@ -98,10 +98,6 @@ namespace UnityEngine
             get { return this; }
         }
 
-        public GameObject() : this("GameObject")
-        {
-        }
-
         public GameObject(string name)
         {
             this.name = name;
@@ -207,7 +203,6 @@ namespace UnityEngine
         public Transform parent
         {
             get { return parentTransform; }
-            set { SetParent(value); }
         }
 
         public Transform root
@@ -318,10 +313,6 @@ namespace UnityEngine
 
     public class ScriptableObject : Object
     {
-        public static T CreateInstance<T>() where T : ScriptableObject, new()
-        {
-            return new T();
-        }
     }
 
     /// <summary>
@@ -775,16 +766,6 @@ namespace UnityEngine
         public static void SetString(string key, string value)
         {
             values[key] = value;
-        }
-
-        public static bool HasKey(string key)
-        {
-            return values.ContainsKey(key);
-        }
-
-        public static void DeleteKey(string key)
-        {
-            values.Remove(key);
         }
 
         public static void DeleteAll()
