@@ -327,7 +327,7 @@ namespace UnityEngine
             internal float at;
         }
 
-        public const float FrameTime = 1 / 60f;
+        const float FrameTime = 1 / 60f;
         public static readonly List<string> Errors = new List<string>();
         internal static readonly List<GameObject> roots = new List<GameObject>();
         internal static readonly List<MonoBehaviour> behaviours = new List<MonoBehaviour>();
@@ -702,7 +702,7 @@ namespace UnityEngine
             {
                 AsyncOperation op = loads[0];
                 if (op.progress < 0.9f)
-                    op.progress = Mathf.Min(op.progress + 0.25f, 0.9f);
+                    op.progress = Math.Min(op.progress + 0.25f, 0.9f);
                 else if (op.allowSceneActivation)
                 {
                     loads.RemoveAt(0);
@@ -800,11 +800,6 @@ namespace UnityEngine
         public static int CeilToInt(float f)
         {
             return (int)Math.Ceiling(f);
-        }
-
-        public static float Min(float a, float b)
-        {
-            return Math.Min(a, b);
         }
 
         public static float Clamp01(float value)

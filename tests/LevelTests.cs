@@ -15,7 +15,7 @@ public class LevelTests : Play
         Assert.False(Host.Find("Level2").activeSelf);
         Assert.NotNull(Host.Find("Environment3(Clone)"));
         Assert.Contains("Analytics: level_start_1 level_index=3", log.ToString());
-        Run("click GameStateManager LevelsButton", "wait 0.1", "click LevelSelection SetMap 2", "click LevelSelection LoadLevel 2", "wait 1");
+        AnotherLevel(2, 2);
         Assert.NotNull(Host.Find("Environment(Clone)"));
         Assert.Contains("Analytics: level_start_2 level_index=2", log.ToString());
     }
@@ -37,8 +37,7 @@ public class LevelTests : Play
         PlayerPrefsManager.SetCurrentLevelOfStoryOne(8);
         Assert.DoesNotContain("Skip", Run("click GameStateManager NextButton", "wait 6"));
         Assert.Contains("buttons: Play", Run("click GameStateManager CutSceneCompleted"));
-        Assert.Contains("Hint: Aim at the driver's window.", Run("click GameStateManager LevelsButton", "wait 0.1",
-            "click LevelSelection SetMap 2", "click LevelSelection LoadLevel 3", "wait 1"));
+        Assert.Contains("Hint: Aim at the driver's window.", AnotherLevel(2, 3));
     }
 
     [Fact]
@@ -84,8 +83,7 @@ public class LevelTests : Play
         Assert.Contains("SkipLevel", Run("wait 1.1"));
         Assert.Equal(9, PlayerPrefsManager.GetEnergy());
         Assert.Contains("Analytics: level_fail_1 level_index=1", log.ToString());
-        Run("click GameStateManager LevelsButton", "wait 0.1", "click LevelSelection SetMap 2", "click LevelSelection LoadLevel 1", "wait 1", Ok,
-            "click GameStateManager LevelFailed");
+        AnotherLevel(2, 1, Ok, "click GameStateManager LevelFailed");
         Assert.Equal(7, PlayerPrefsManager.GetEnergy());
     }
 

@@ -80,7 +80,7 @@ public class MenuTests : Play
         Assert.Contains("LoadingText: 0", loading);
         Assert.StartsWith("== StoryOne_Levels ==", Run("wait 1"));
         Assert.Equal(7, PlayerPrefsManager.GetCurrentLevelOfStoryOne());
-        Assert.StartsWith("== StoryTwo_Levels ==", Run("click GameStateManager LevelsButton", "wait 0.1", "click LevelSelection SetMap 2", "click LevelSelection LoadLevel 12", "wait 1"));
+        Assert.StartsWith("== StoryTwo_Levels ==", AnotherLevel(2, 12));
         Assert.Equal(12, PlayerPrefsManager.GetCurrentLevelOfStoryTwo());
     }
 

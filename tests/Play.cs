@@ -46,10 +46,21 @@ public abstract class Play : IDisposable
         return Menus(new[] { "click MainMenu SetActive false", "click LevelSelection SetActive true" }.Concat(lines).ToArray());
     }
 
+    static string[] Choose(int map, int level, string[] lines)
+    {
+        return new[] { "click LevelSelection SetMap " + map, "click LevelSelection LoadLevel " + level, "wait 1" }.Concat(lines).ToArray();
+    }
+
     /// <summary>Chooses the map and level on the level selection and lets the level scene load.</summary>
     protected string Level(int map, int level, params string[] lines)
     {
-        return Levels(new[] { "click LevelSelection SetMap " + map, "click LevelSelection LoadLevel " + level, "wait 1" }.Concat(lines).ToArray());
+        return Levels(Choose(map, level, lines));
+    }
+
+    /// <summary>From a level scene, back to the level selection by its Levels button, and into another level.</summary>
+    protected string AnotherLevel(int map, int level, params string[] lines)
+    {
+        return Run(new[] { "click GameStateManager LevelsButton", "wait 0.1" }.Concat(Choose(map, level, lines)).ToArray());
     }
 
     protected static T Find<T>(string name)
