@@ -23,9 +23,9 @@ public class LeveFailWaitRadial : MonoBehaviour
             return;
         if (radial.fillAmount == 0)
             return;
-        // fillAmount is clamped to 0..1, so the ring hits exactly 0 after five seconds, about
-        // 0.0033 per frame at 60 fps.
-        radial.fillAmount -= Time.deltaTime / 5;
+        // fillAmount is clamped to 0..1, so the ring hits exactly 0 after five real seconds (unscaled,
+        // as a fail freezes timeScale), about 0.0033 per frame at 60 fps.
+        radial.fillAmount -= Time.unscaledDeltaTime / 5;
         if (radial.fillAmount == 0)
             Radial();
     }

@@ -669,6 +669,7 @@ namespace UnityEngine
         {
             Time.frameCount++;
             Time.realtimeSinceStartup += FrameTime;
+            Time.unscaledDeltaTime = FrameTime;
             Time.deltaTime = FrameTime * Time.timeScale;
             Time.time += Time.deltaTime;
             if (pendingScene >= 0)
@@ -729,6 +730,7 @@ namespace UnityEngine
     {
         public static float timeScale = 1;
         public static float deltaTime { get; internal set; }
+        public static float unscaledDeltaTime { get; internal set; }
         public static float time { get; internal set; }
         public static float realtimeSinceStartup { get; internal set; }
         public static int frameCount { get; internal set; }

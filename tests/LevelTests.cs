@@ -85,6 +85,7 @@ public class LevelTests : Play
         Assert.Contains("Analytics: level_fail_1 level_index=1", log.ToString());
         AnotherLevel(2, 1, Ok, "click GameStateManager LevelFailed");
         Assert.Equal(7, PlayerPrefsManager.GetEnergy());
+        Assert.Contains("FailRetry, FailLevels, FailMainMenu", Run("wait 5"));
     }
 
     [Fact]
