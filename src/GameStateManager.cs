@@ -648,8 +648,10 @@ public class GameStateManager : MonoBehaviour
 
     public void TimeFailed()
     {
-        Time.timeScale = 1;
+        // Play freezes behind the fail screen as it does in LevelFailed.
+        Time.timeScale = .0000001f;
         timeCheck = false;
+        isGameRunning = false;
         levelFailScreen.SetActive(true);
         timesUpText.gameObject.SetActive(true);
         timesUpText.text = "Time Over.";

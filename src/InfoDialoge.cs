@@ -52,7 +52,7 @@ public class InfoDialoge : MonoBehaviour {
         // Both extras are cleared, so the next message hides nothing extra unless it passes new
         // ones.
         extraDialogeToHide = null;
-        extraDialogesToHide.Clear();
+        extraDialogesToHide = new List<GameObject>();
 
         // Every dismissal also tells a Splash object, if present, that the consent step is done.
         var splash = FindObjectOfType<Splash>();//to execute the call on splash

@@ -38,6 +38,7 @@ public class LevelTests : Play
         Assert.DoesNotContain("Skip", Run("click GameStateManager NextButton", "wait 6"));
         Assert.Contains("buttons: Play", Run("click GameStateManager CutSceneCompleted"));
         Assert.Contains("Hint: Aim at the driver's window.", AnotherLevel(2, 3));
+        Assert.Contains("Hint: Guards change shift every minute.", AnotherLevel(2, 4));
     }
 
     [Fact]
@@ -69,6 +70,8 @@ public class LevelTests : Play
         string over = Run("wait 10");
         Assert.Contains("Time: 00:00", over);
         Assert.Contains("TimesUp: Time Over.", over);
+        Assert.False(GameStateManager.isGameRunning);
+        Assert.True(Time.timeScale < 0.001f);
         Assert.Contains("SkipLevel", over);
         string final = Run("wait 5");
         Assert.Contains("FailRetry, FailLevels, FailMainMenu", final);
