@@ -282,7 +282,7 @@ public class LevelSelect : MonoBehaviour {
     }
 
     /// <summary>
-    /// Story one gates levels by gun: ids 0 to 5 are free, 6 to 10 need gun 1 or 2, and 11 on need
+    /// Story one gates levels by gun: ids 1 to 5 are free, 6 to 10 need gun 1 or 2, and 11 on need
     /// gun 2. Otherwise the gear screen opens with an arrow on the needed gun.
     /// </summary>
     public void LoadLevel(int id)
