@@ -545,10 +545,10 @@ public class GameStateManager : MonoBehaviour
         Time.timeScale = .0000001f;
     }
 
-    private IEnumerator SurvivalCompleteMethod(float t, int killCounter)
+    private IEnumerator SurvivalCompleteMethod(float time, int killCounter)
     {
         // WaitForSeconds runs on scaled time, so any pause during this delay stretches it.
-        yield return new WaitForSeconds(t);
+        yield return new WaitForSeconds(time);
         timeCheck = false;
         isGameRunning = false;
 
@@ -587,17 +587,17 @@ public class GameStateManager : MonoBehaviour
     }
 
 
-    public void CalculateCashForLevel(int c)
+    public void CalculateCashForLevel(int cash)
     {
         // The amount accumulates over the level. The field is not reset in this class, so it only
         // starts from zero on a fresh scene load.
-        cashForCurrentLevel += c;
+        cashForCurrentLevel += cash;
     }
 
 
-    private void SaveScore(int s)
+    private void SaveScore(int cash)
     {
-        PlayerPrefsManager.SetCash(s);
+        PlayerPrefsManager.SetCash(cash);
     }
 
     #region AD Reward Methods
@@ -770,27 +770,27 @@ public class GameStateManager : MonoBehaviour
         }
     }
 
-    public void SetInformation(string s)
+    public void SetInformation(string text)
     {
-        infoText.text = s;
+        infoText.text = text;
         infoText.gameObject.SetActive(true);
     }
 
-    public void ShowKillingText(string s)
+    public void ShowKillingText(string text)
     {
         // StopCoroutine is given a new enumerator rather than the one already running, so it does
         // not stop the earlier call. Each call starts another coroutine.
-        StopCoroutine(SetKillingText(s));
-        StartCoroutine(SetKillingText(s));
+        StopCoroutine(SetKillingText(text));
+        StartCoroutine(SetKillingText(text));
     }
 
-    private IEnumerator SetKillingText(string s)
+    private IEnumerator SetKillingText(string text)
     {
         // Waiting one frame means that when several calls land in the same frame, the text from
         // the last one is what stays on screen.
         yield return null;
 
-        killingInfoText.text = s;
+        killingInfoText.text = text;
         killingInfoText.gameObject.SetActive(true);
     }
 
@@ -840,7 +840,7 @@ public class GameStateManager : MonoBehaviour
 
     private void SpawnPlayer()
     {
-        player = (GameObject) Instantiate(gameData.player, playerPath.transform.position,
+        player = Instantiate(gameData.player, playerPath.transform.position,
             playerPath.transform.rotation);
 
         var sc = player.GetComponent<SniperController>();
@@ -868,7 +868,7 @@ public class GameStateManager : MonoBehaviour
             infoGameText.text = "Distance : " + distance;
             levelInfoText.SetActive(true);
             levelInfoText.GetComponent<Text>().text = "Look at the bottom of the Screen. Target is " +
-                                                      distance*1 + " meter away.";
+                                                      distance + " meter away.";
         }
         else
         {
@@ -881,9 +881,9 @@ public class GameStateManager : MonoBehaviour
         mainCam = Camera.main.gameObject;
     }
 
-    private IEnumerator InitializeEnemyManager(int t)
+    private IEnumerator InitializeEnemyManager(int delay)
     {
-        yield return new WaitForSeconds(t);
+        yield return new WaitForSeconds(delay);
     }
 
     //Functions for UI buttons
@@ -1050,14 +1050,13 @@ public class GameStateManager : MonoBehaviour
     public void OnValueChangeSound()
     {
         buttonAudioSource.Play();
-        var b = ambientSound.isOn;
-        if (b == true)
+        if (ambientSound.isOn)
         {
             PlayerPrefsManager.SetAmbientSound(3);
             soundOn.SetActive(true);
             soundOff.SetActive(false);
         }
-        if (b == false)
+        if (!ambientSound.isOn)
         {
             PlayerPrefsManager.SetAmbientSound(0);
             soundOn.SetActive(false);
@@ -1069,14 +1068,13 @@ public class GameStateManager : MonoBehaviour
     public void OnValueChangeMusic()
     {
         buttonAudioSource.Play();
-        var b = ambientMusic.isOn;
-        if (b == true)
+        if (ambientMusic.isOn)
         {
             PlayerPrefsManager.SetAmbientMusic(3);
             musicOn.SetActive(true);
             musicOff.SetActive(false);
         }
-        if (b == false)
+        if (!ambientMusic.isOn)
         {
             PlayerPrefsManager.SetAmbientMusic(0);
             musicOn.SetActive(false);
@@ -1231,9 +1229,9 @@ public class GameStateManager : MonoBehaviour
         }
     }
 
-    private IEnumerator LoadTheLevel(int a)
+    private IEnumerator LoadTheLevel(int sceneBuildIndex)
     {
-        ao = SceneManager.LoadSceneAsync(a);
+        ao = SceneManager.LoadSceneAsync(sceneBuildIndex);
         loadingRadial.fillAmount = 0;
         loadingText.text = string.Empty;
         loading.SetActive(true);
@@ -1253,9 +1251,9 @@ public class GameStateManager : MonoBehaviour
         }
     }
 
-    private IEnumerator LoadTheLevel(string a)
+    private IEnumerator LoadTheLevel(string sceneName)
     {
-        ao = SceneManager.LoadSceneAsync(a);
+        ao = SceneManager.LoadSceneAsync(sceneName);
         loading.SetActive(true);
         loadingRadial.fillAmount = 0;
         loadingText.text = string.Empty;

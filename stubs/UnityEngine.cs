@@ -71,12 +71,12 @@ namespace UnityEngine
             return null;
         }
 
-        public static Object Instantiate(Object original, Vector3 position, Quaternion rotation)
+        public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object
         {
-            GameObject clone = Host.Clone((GameObject)original);
+            GameObject clone = Host.Clone((GameObject)(Object)original);
             clone.transform.position = position;
             clone.transform.rotation = rotation;
-            return clone;
+            return (T)(Object)clone;
         }
 
         public static T Instantiate<T>(T original) where T : Object
