@@ -36,7 +36,7 @@ public class LevelLoader : MonoBehaviour
         }
         else if (PlayerPrefsManager.GetMap() == 1)
         {
-            levelToLoad = (PlayerPrefsManager.GetCurrentLevelOfStoryOne());
+            levelToLoad = PlayerPrefsManager.GetCurrentLevelOfStoryOne();
             // Saved level numbers are 1-based, so level 1 maps to index 0.
             levelToLoad--;
             levels[levelToLoad].SetActive(true);
@@ -44,7 +44,7 @@ public class LevelLoader : MonoBehaviour
         }
         else if (PlayerPrefsManager.GetMap() == 2)
         {
-            levelToLoad = (PlayerPrefsManager.GetCurrentLevelOfStoryTwo());
+            levelToLoad = PlayerPrefsManager.GetCurrentLevelOfStoryTwo();
             levelToLoad--;
             levels[levelToLoad].SetActive(true);
             Instantiate(environment[0]);

@@ -375,9 +375,9 @@ public class LevelSelect : MonoBehaviour {
     /// <summary>
     /// Both overloads poll the load each frame and copy its progress into the radial and the text.
     /// </summary>
-    IEnumerator LoadTheLevel(int a)
+    IEnumerator LoadTheLevel(int sceneBuildIndex)
     {
-        ao = SceneManager.LoadSceneAsync(a);
+        ao = SceneManager.LoadSceneAsync(sceneBuildIndex);
         loadingRadial.fillAmount = 0;
         loadingText.text = string.Empty;
         Loading.SetActive(true);
@@ -398,9 +398,9 @@ public class LevelSelect : MonoBehaviour {
             yield return null;
         }
     }
-    IEnumerator LoadTheLevel(string a)
+    IEnumerator LoadTheLevel(string sceneName)
     {
-        ao = SceneManager.LoadSceneAsync(a);
+        ao = SceneManager.LoadSceneAsync(sceneName);
         Loading.SetActive(true);
         loadingRadial.fillAmount = 0;
         loadingText.text = string.Empty;

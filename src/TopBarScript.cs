@@ -19,8 +19,8 @@ public class TopBarScript : MonoBehaviour
     /// </summary>
     private void Awake()
     {
-        int temp = energyBar.transform.childCount;
-        for (int i = 0; i < temp; i++)
+        int childCount = energyBar.transform.childCount;
+        for (int i = 0; i < childCount; i++)
         {
             childs.Add(energyBar.transform.GetChild(i).gameObject);
         }
@@ -94,10 +94,8 @@ public class TopBarScript : MonoBehaviour
             PlayerPrefsManager.SetEnergy(10);
         }
         int energy = PlayerPrefsManager.GetEnergy();
-        float temp = (float)energy;
         // Fill is energy over 10. For example, 7 energy gives 0.7 and 10 gives a full bar.
-        temp = temp/10.0f;
-        energyBarImg.fillAmount = temp;
+        energyBarImg.fillAmount = energy/10.0f;
     }
 
     public void PurchaseEnergyBtn()
