@@ -139,8 +139,7 @@ public class AdsManager : MonoBehaviour
         }
         // Clears every reward flag before the first rewarded video can grant one.
         RewardToFalse();
-        // This loads the AdMob rewarded video through rewardBasedVideo.
-        RequestFacebookRewardBasedVideo();
+        RequestAdmobRewardBasedVideo();
     }
 
     void RewardToFalse()
@@ -336,7 +335,7 @@ public class AdsManager : MonoBehaviour
         return isLoaded;
     }
 
-    public void RequestFacebookRewardBasedVideo()
+    public void RequestAdmobRewardBasedVideo()
     {
         string adUnitId;
         if (testMode)
@@ -422,7 +421,7 @@ public class AdsManager : MonoBehaviour
             MonoBehaviour.print("Reward based video ad is not ready yet");
         }
         // A new rewarded video is requested after each call, shown or not.
-        RequestFacebookRewardBasedVideo();
+        RequestAdmobRewardBasedVideo();
     }
 
     public void ShowUnityAd()

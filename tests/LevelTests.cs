@@ -167,7 +167,7 @@ public class LevelTests : Play
         Assert.Contains("InfoText: Level Completed !", skipped);
         Assert.Equal(3, PlayerPrefsManager.GetLevelsOfStory_One());
         RewardBasedVideoAd.fills = false;
-        AdsManager.instance.RequestFacebookRewardBasedVideo();
+        AdsManager.instance.RequestAdmobRewardBasedVideo();
         Assert.Contains("InfoText: No video found! Try again later.", Run("click InfoDialoge HideDialoges", "click GameStateManager SkipLevelWatchVideo"));
         Assert.Contains("InfoText: No video found!", Run("click InfoDialoge HideDialoges", "click GameStateManager DoubleRewardVideo"));
     }

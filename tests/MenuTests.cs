@@ -122,7 +122,7 @@ public class MenuTests : Play
         Assert.Contains("Cash: 100", Levels("click LevelSelection GetFreeCoins", "wait 0.1"));
         Assert.Contains("Cash: 150", Run("click LevelSelection CharacterSelection", "click GearSelection GetFreeCoins", "wait 0.1"));
         RewardBasedVideoAd.fills = false;
-        AdsManager.instance.RequestFacebookRewardBasedVideo();
+        AdsManager.instance.RequestAdmobRewardBasedVideo();
         Assert.Contains("InfoText: No video found! Try again later.", Run("click GearSelection GetFreeCoins"));
         Assert.Equal(150, PlayerPrefsManager.GetCash());
     }
